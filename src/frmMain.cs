@@ -207,6 +207,31 @@ namespace FreeMmr
             GC.WaitForPendingFinalizers();
         }
 
+        private void GetMemoryUsage()
+        {
+            // Memory in use as a whole percentage, shown in the bar and the label, kept in
+            // BefrMemUsage for the next trim, and shown by the colour of the tray icon.
+            double memoryUsage = My.MyProject.Computer.Info.TotalPhysicalMemory - My.MyProject.Computer.Info.AvailablePhysicalMemory;
+            TotalUsage = (int)Math.Round(memoryUsage / (double)My.MyProject.Computer.Info.TotalPhysicalMemory * 100);
+
+            MemoryPb.Value = TotalUsage;
+            lblPercent.Text = Conversions.ToString(TotalUsage) + " %";
+            BefrMemUsage = Conversions.ToString(TotalUsage);
+
+            if (TotalUsage < 50)
+            {
+                Tray.Icon = BlueTray;
+            }
+            else if (TotalUsage < 80)
+            {
+                Tray.Icon = YellowTray;
+            }
+            else
+            {
+                Tray.Icon = RedTray;
+            }
+        }
+
         public string SizeCapacity(long size)
         {
             // Converts bytes to MB (1048576 bytes each) with two decimals. For example, 12,345,678

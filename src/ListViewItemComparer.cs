@@ -1,0 +1,21 @@
+using System.Collections;
+using System.Windows.Forms;
+
+namespace FreeMmr
+{
+    // Orders ListView rows by the text of one column.
+    public class ListViewItemComparer : IComparer
+    {
+        private int col;
+
+        public ListViewItemComparer(int column)
+        {
+            col = column;
+        }
+
+        public int Compare(object x, object y)
+        {
+            return string.Compare(((ListViewItem)x).SubItems[col].Text, ((ListViewItem)y).SubItems[col].Text);
+        }
+    }
+}
