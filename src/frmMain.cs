@@ -128,15 +128,14 @@ namespace FreeMmr
             }
 
             var arrayProcess = Process.GetProcesses();
-            try
+            for (int i = 0, loopTo = arrayProcess.Length - 1; i <= loopTo; i++)
             {
-                for (int i = 1, loopTo = arrayProcess.Length - 1; i <= loopTo; i++)
+                try
                 {
                     GC.Collect();
                     GC.WaitForPendingFinalizers();
                     // Getting Handle throws for processes this user cannot open. The exception
-                    // leaves the loop, so every process after it in the array is skipped for this
-                    // pass.
+                    // skips only that process; the loop goes on with the next one.
                     EmptyWorkingSet((long)arrayProcess[i].Handle); // Working Set 줄이기
                     // Passing -1 for both limits asks Windows to remove as many pages as possible
                     // from the process working set.
@@ -146,11 +145,11 @@ namespace FreeMmr
                     // example one without the needed privilege, fails silently.
                     SetSystemFileCacheSize(-1L, -1L, 0); // 캐시 메모리 지우기
                 }
-            }
-            catch (Exception ex)
-            {
-                ProjectData.SetProjectError(ex);
-                ProjectData.ClearProjectError();
+                catch (Exception ex)
+                {
+                    ProjectData.SetProjectError(ex);
+                    ProjectData.ClearProjectError();
+                }
             }
 
             arrayProcess = null;
@@ -234,20 +233,9 @@ namespace FreeMmr
 
         public string SizeCapacity(long size)
         {
-            // Converts bytes to MB (1048576 bytes each) with two decimals. For example, 12,345,678
-            // bytes gives 11.77 MB.
-            var megaSize = Math.Round(size / 1048576d, 2);
-            // Short texts such as "1.5" get a trailing zero so the column reads "1.50 MB".
-            if (megaSize.ToString().Length <= 3)
-            {
-                string sizeCap = Conversions.ToString(Math.Round(size / 1048576d, 2));
-                return sizeCap + "0 MB";
-            }
-            else
-            {
-                string sizeCap = Conversions.ToString(Math.Round(size / 1048576d, 2));
-                return sizeCap + " MB";
-            }
+            // Converts bytes to MB (1048576 bytes each) with two decimals, so the column reads
+            // "1.50 MB". For example, 12,345,678 bytes gives 11.77 MB.
+            return Math.Round(size / 1048576d, 2).ToString("0.00") + " MB";
         }
 
         private void btOK_Click(object sender, EventArgs e)
@@ -362,9 +350,8 @@ namespace FreeMmr
             // in the designer breaks the start/stop toggle.
             if (Operators.CompareString(btOK.Text, "시 작", false) == 0)
             {
-                // Empty text and a literal "0" are rejected. A value like "0.0" still passes to
-                // the branch below.
-                if (Operators.CompareString(txtInterval.Text, "", false) == 0 | Operators.CompareString(txtInterval.Text, "0", false) == 0)
+                // Empty text and any value of zero or less, such as "0.0", are rejected.
+                if (Operators.CompareString(txtInterval.Text, "", false) == 0 || Conversions.ToDouble(txtInterval.Text) <= 0d)
                 {
                     Interaction.MsgBox("최적화 간격을 입력하세요.", MsgBoxStyle.Critical, "오류");
                     txtInterval.Text = null;
