@@ -2,10 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
+using Microsoft.WindowsAPICodePack.Taskbar;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -19,24 +23,19 @@ namespace FreeMmr.Tests
         {
             var form = new frmMain();
             form.Show();
-            Pump(500);
-            return form;
-        }
-
-        static void Pump(int milliseconds)
-        {
             var clock = Stopwatch.StartNew();
-            while (clock.ElapsedMilliseconds < milliseconds)
+            while (clock.ElapsedMilliseconds < 500)
             {
                 Application.DoEvents();
             }
+            return form;
         }
 
         // Runs the action, closing each message box it shows as a user would, and returns what they said.
         static List<string> MessagesDuring(Action action)
         {
             var said = new List<string>();
-            using (var timer = new Timer { Interval = 100 })
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (sender, e) =>
                 {
@@ -52,6 +51,43 @@ namespace FreeMmr.Tests
             return said;
         }
 
+        // Memory in use as the label shows it, which the bar must hold too.
+        static int Level(frmMain form)
+        {
+            var percent = Regex.Match(form.lblPercent.Text, @"^(\d+) %$");
+            Assert.True(percent.Success, form.lblPercent.Text);
+            int level = int.Parse(percent.Groups[1].Value);
+            Assert.Equal(level, form.MemoryPb.Value);
+            return level;
+        }
+
+        // Runs the action, then puts the registry value back as it was.
+        static void KeepingValue(string key, string name, Action action)
+        {
+            var before = Registry.GetValue(@"HKEY_CURRENT_USER\" + key, name, null);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                using (var opened = Registry.CurrentUser.OpenSubKey(key, true))
+                {
+                    if (before != null)
+                        opened.SetValue(name, before);
+                    else
+                        opened?.DeleteValue(name, false);
+                }
+            }
+        }
+
+        // Empties the list and the label, so that a refresh shows in both.
+        static void Forget(frmMain form)
+        {
+            form.lvProcess.Items.Clear();
+            form.lblPercent.Text = "? %";
+        }
+
         [Fact]
         public void StartListsProcessesAndMemoryInUse()
         {
@@ -63,10 +99,7 @@ namespace FreeMmr.Tests
                 var texts = rows.Select(row => row.SubItems[1].Text).ToList();
                 Assert.Equal(texts.OrderBy(text => text, StringComparer.CurrentCulture), texts);
 
-                var percent = Regex.Match(form.lblPercent.Text, @"^(\d+) %$");
-                Assert.True(percent.Success, form.lblPercent.Text);
-                int level = int.Parse(percent.Groups[1].Value);
-                Assert.Equal(level, form.MemoryPb.Value);
+                int level = Level(form);
                 var colour = level < 50 ? Color.Blue : level < 80 ? Color.Yellow : Color.Red;
                 Assert.Equal(colour.ToArgb(), form.Tray.Icon.ToBitmap().GetPixel(8, 8).ToArgb());
             }
@@ -97,6 +130,151 @@ namespace FreeMmr.Tests
                     Assert.Equal("", form.txtInterval.Text);
                     Assert.False(form.tmrAutoReduce.Enabled);
                     Assert.Equal("시 작", form.btOK.Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void OptimizeNowReportsTheDropAndRefreshes()
+        {
+            using (var form = Shown())
+            {
+                int before = int.Parse(form.BefrMemUsage);
+                Forget(form);
+                var said = MessagesDuring(form.btReduce.PerformClick);
+
+                Assert.NotEmpty(form.lvProcess.Items);
+                int level = Level(form);
+                var drop = Regex.Match(Assert.Single(said), @"^(-?\d+)% 최적화 되었습니다\.$");
+                Assert.True(drop.Success, said[0]);
+                Assert.InRange(int.Parse(drop.Groups[1].Value), before - level - 1, before - level + 1);
+            }
+        }
+
+        [Fact]
+        public void TaskbarButtonRefreshesWithoutMessage()
+        {
+            using (var form = Shown())
+            {
+                Forget(form);
+                Assert.Empty(MessagesDuring(() => TaskbarManager.Instance.ThumbnailToolbars.Press(form.Handle, 0)));
+                Assert.NotEmpty(form.lvProcess.Items);
+                Level(form);
+            }
+        }
+
+        [Fact]
+        public void AutomaticOptimizingStartsSavesAndStops()
+        {
+            KeepingValue(@"Software\PiPS\FreeMmr", "Interval", () =>
+            {
+                using (var form = Shown())
+                {
+                    form.txtInterval.Text = "2";
+                    form.btOK.PerformClick();
+                    Assert.True(form.tmrAutoReduce.Enabled);
+                    Assert.Equal(120000, form.tmrAutoReduce.Interval);
+                    Assert.False(form.txtInterval.Enabled);
+                    Assert.Equal("중 지", form.btOK.Text);
+                    Assert.Equal("2", Registry.GetValue(@"HKEY_CURRENT_USER\Software\PiPS\FreeMmr", "Interval", null));
+                    using (var next = Shown())
+                    {
+                        Assert.Equal("2", next.txtInterval.Text);
+                    }
+
+                    form.btOK.PerformClick();
+                    Assert.False(form.tmrAutoReduce.Enabled);
+                    Assert.True(form.txtInterval.Enabled);
+                    Assert.Equal("시 작", form.btOK.Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void IntervalBoxRefusesText()
+        {
+            using (var form = Shown())
+            {
+                Assert.Equal(new[] { "숫자만을 입력하세요." }, MessagesDuring(() => form.txtInterval.Text = "abc"));
+                Assert.Equal("", form.txtInterval.Text);
+            }
+        }
+
+        [Fact]
+        public void TrayHidesAndClickBringsBack()
+        {
+            using (var form = Shown())
+            {
+                form.btTray.PerformClick();
+                Assert.False(form.Visible);
+                Assert.True(form.Tray.Visible);
+                Assert.Matches(@"^현재 메모리 사용량 : \d+ %$", form.Tray.Text);
+
+                // A click in the notification area, which NotifyIcon raises only from inside.
+                typeof(NotifyIcon).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Tray, new object[] { EventArgs.Empty });
+                Assert.True(form.Visible);
+                Assert.False(form.Tray.Visible);
+            }
+        }
+
+        [Fact]
+        public void StartWithTheSystemTurnsOnAndOff()
+        {
+            const string run = @"Software\Microsoft\Windows\CurrentVersion\Run";
+            KeepingValue(run, "FreeMmr", () =>
+            {
+                using (var opened = Registry.CurrentUser.OpenSubKey(run, true))
+                {
+                    opened?.DeleteValue("FreeMmr", false);
+                }
+
+                using (var form = Shown())
+                {
+                    Assert.Equal(new[] { "설정되었습니다." }, MessagesDuring(form.btStartup.PerformClick));
+                    Assert.Equal(Application.ExecutablePath + " -tray", Registry.GetValue(@"HKEY_CURRENT_USER\" + run, "FreeMmr", null));
+                    Assert.Equal("시스템 시작시 자동 실행 끄기", form.btStartup.Text);
+
+                    Assert.Equal(new[] { "해제되었습니다." }, MessagesDuring(form.btStartup.PerformClick));
+                    Assert.Null(Registry.GetValue(@"HKEY_CURRENT_USER\" + run, "FreeMmr", null));
+                    Assert.Equal("시스템 시작시 자동 실행 켜기", form.btStartup.Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void TrayStartIsHiddenWithAutomaticOptimizing()
+        {
+            // Lets the windows of earlier tests go, so that the name finds only the program's.
+            Application.DoEvents();
+            // The program runs with a home of its own, so its registry stays apart from the user's.
+            var home = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FreeMmr.exe") + "\" -tray") { UseShellExecute = false };
+            start.EnvironmentVariables["HOME"] = home;
+            using (var program = Process.Start(start))
+            {
+                try
+                {
+                    string window = "";
+                    var clock = Stopwatch.StartNew();
+                    while (!window.Contains("\"중 지\"") && clock.Elapsed.TotalSeconds < 30)
+                    {
+                        Thread.Sleep(500);
+                        var look = new ProcessStartInfo("xwininfo", "-name \"FreeMmr 1.6\" -tree -stats") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+                        using (var xwininfo = Process.Start(look))
+                        {
+                            window = xwininfo.StandardOutput.ReadToEnd();
+                            xwininfo.WaitForExit();
+                        }
+                    }
+
+                    Assert.True(window.Contains("\"중 지\""), window);
+                    Assert.Contains("Map State: IsUnMapped", window);
+                }
+                finally
+                {
+                    program.Kill();
+                    program.WaitForExit();
+                    Directory.Delete(home, true);
                 }
             }
         }
