@@ -150,6 +150,8 @@ namespace FreeMmr
                     ProjectData.SetProjectError(ex);
                     ProjectData.ClearProjectError();
                 }
+                // Releases the handle that reading Handle opened.
+                arrayProcess[i].Dispose();
             }
 
             arrayProcess = null;
@@ -311,6 +313,7 @@ namespace FreeMmr
                 Interaction.MsgBox("해제되었습니다.", MsgBoxStyle.Information, "안내");
                 btStartup.Text = "시스템 시작시 자동 실행 켜기";
             }
+            key?.Close();
             key = null;
         }
 
@@ -350,8 +353,9 @@ namespace FreeMmr
             // in the designer breaks the start/stop toggle.
             if (Operators.CompareString(btOK.Text, "시 작", false) == 0)
             {
-                // Empty text and any value of zero or less, such as "0.0", are rejected.
-                if (Operators.CompareString(txtInterval.Text, "", false) == 0 || Conversions.ToDouble(txtInterval.Text) <= 0d)
+                // Empty text and any value that gives the timer less than one millisecond, such as
+                // "0.0", "-1" or "0.000001", are rejected.
+                if (Operators.CompareString(txtInterval.Text, "", false) == 0 || Math.Round(Conversions.ToDouble(txtInterval.Text) * 60000d) < 1d)
                 {
                     Interaction.MsgBox("최적화 간격을 입력하세요.", MsgBoxStyle.Critical, "오류");
                     txtInterval.Text = null;

@@ -123,7 +123,7 @@ namespace FreeMmr.Tests
         {
             using (var form = Shown())
             {
-                foreach (var (typed, message) in new[] { ("", "최적화 간격을 입력하세요."), ("0.0", "최적화 간격을 입력하세요."), ("35792", "최적화 간격이 너무 큽니다.") })
+                foreach (var (typed, message) in new[] { ("", "최적화 간격을 입력하세요."), ("0.0", "최적화 간격을 입력하세요."), ("0.000001", "최적화 간격을 입력하세요."), ("35792", "최적화 간격이 너무 큽니다.") })
                 {
                     form.txtInterval.Text = typed;
                     Assert.Equal(new[] { message }, MessagesDuring(form.btOK.PerformClick));
