@@ -14,9 +14,9 @@ namespace FreeMmr
     public partial class frmMain
     {
         [DllImport("kernel32.dll", SetLastError = true)]
-        public static extern bool SetSystemFileCacheSize(Int64 MinimumFileCacheSize, Int64 MaximumFileCachrRSize, int Flags);
+        public static extern bool SetSystemFileCacheSize(Int64 MinimumFileCacheSize, Int64 MaximumFileCacheSize, int Flags);
         [DllImport("kernel32.dll", SetLastError = true)]
-        public static extern bool GetSystemFileCacheSize(Int64 MinimumFileCacheSize, Int64 MaximumFileCachrRSize, int Flags);
+        public static extern bool GetSystemFileCacheSize(Int64 MinimumFileCacheSize, Int64 MaximumFileCacheSize, int Flags);
         [DllImport("kernel32.dll", SetLastError = true)]
         private static extern bool SetProcessWorkingSetSize(IntPtr procHandle, int min, int max);
         [DllImport("psapi.dll", SetLastError = true)]
