@@ -97,7 +97,7 @@ namespace FreeMmr
             // Memory in use as a whole percentage. For example, 16 GB total with 4 GB available
             // gives 75.
             double memoryUsage = My.MyProject.Computer.Info.TotalPhysicalMemory - My.MyProject.Computer.Info.AvailablePhysicalMemory;
-            memoryUsage = (int)Math.Round(memoryUsage / (double)My.MyProject.Computer.Info.TotalPhysicalMemory * 100);
+            memoryUsage = (int)Math.Round(memoryUsage / My.MyProject.Computer.Info.TotalPhysicalMemory * 100);
 
             // The drop is measured against BefrMemUsage, so it is only meaningful once that field
             // holds the earlier percentage as text.
@@ -128,7 +128,7 @@ namespace FreeMmr
             }
 
             var arrayProcess = Process.GetProcesses();
-            for (int i = 0, loopTo = arrayProcess.Length - 1; i <= loopTo; i++)
+            for (int i = 0; i < arrayProcess.Length; i++)
             {
                 try
                 {
@@ -194,7 +194,7 @@ namespace FreeMmr
         {
             SetProcessWorkingSetSize();
             double memoryUsage = My.MyProject.Computer.Info.TotalPhysicalMemory - My.MyProject.Computer.Info.AvailablePhysicalMemory;
-            memoryUsage = (int)Math.Round(memoryUsage / (double)My.MyProject.Computer.Info.TotalPhysicalMemory * 100);
+            memoryUsage = (int)Math.Round(memoryUsage / My.MyProject.Computer.Info.TotalPhysicalMemory * 100);
 
             int reducedMemory = (int)Math.Round(Conversions.ToDouble(BefrMemUsage) - memoryUsage);
             Interaction.MsgBox(Conversions.ToString(reducedMemory) + "% 최적화 되었습니다.", MsgBoxStyle.OkOnly);
@@ -213,7 +213,7 @@ namespace FreeMmr
             // Memory in use as a whole percentage, shown in the bar and the label, kept in
             // BefrMemUsage for the next trim, and shown by the colour of the tray icon.
             double memoryUsage = My.MyProject.Computer.Info.TotalPhysicalMemory - My.MyProject.Computer.Info.AvailablePhysicalMemory;
-            TotalUsage = (int)Math.Round(memoryUsage / (double)My.MyProject.Computer.Info.TotalPhysicalMemory * 100);
+            TotalUsage = (int)Math.Round(memoryUsage / My.MyProject.Computer.Info.TotalPhysicalMemory * 100);
 
             MemoryPb.Value = TotalUsage;
             lblPercent.Text = Conversions.ToString(TotalUsage) + " %";
