@@ -16,7 +16,7 @@ using Xunit;
 
 namespace FreeMmr.Tests
 {
-    public class JobTests
+    public class FrmMainTests
     {
         // Shows a new window and lets its events run for a while, as a user waits for it.
         static frmMain Shown()
