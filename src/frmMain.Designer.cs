@@ -387,13 +387,13 @@ namespace FreeMmr
             {
                 if ((this._Tray != null))
                 {
-                    this._Tray.Click -= new global::System.EventHandler(this.TrayRed_Click);
+                    this._Tray.Click -= new global::System.EventHandler(this.Tray_Click);
                 }
 
                 _Tray = value;
                 if ((this._Tray != null))
                 {
-                    this._Tray.Click += new global::System.EventHandler(this.TrayRed_Click);
+                    this._Tray.Click += new global::System.EventHandler(this.Tray_Click);
                 }
             }
         }

@@ -33,9 +33,9 @@ namespace FreeMmr
 
         public frmMain()
         {
-            // Load is attached before InitializeComponent, so Form1_Load runs once the designer
+            // Load is attached before InitializeComponent, so frmMain_Load runs once the designer
             // controls exist.
-            Load += Form1_Load;
+            Load += frmMain_Load;
             InitializeComponent();
         }
 
@@ -47,7 +47,7 @@ namespace FreeMmr
             GC.Collect();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmMain_Load(object sender, EventArgs e)
         {
             try
             {
@@ -280,7 +280,7 @@ namespace FreeMmr
             Tray.Text = "현재 메모리 사용량 : " + lblPercent.Text;
         }
 
-        private void TrayRed_Click(object sender, EventArgs e)
+        private void Tray_Click(object sender, EventArgs e)
         {
             Show();
             Tray.Visible = false;
